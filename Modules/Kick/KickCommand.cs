@@ -10,7 +10,7 @@ namespace lorvevia.Modules
         public KickCommand() { }
         public override bool Exe(PrivateMessage e, string cmdName, string[] args)
         {
-            String channel = e.Source, nick = e.User.Nick;
+            String channel = e.Source;
             if (args.Length >= 1) {
                 if (Utilities.EqualsIgnoreCase(args[0], Utilities.Name()))
                 {

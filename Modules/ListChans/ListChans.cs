@@ -28,7 +28,7 @@ namespace lorvevia.Modules
 
         public override bool Exe(PrivateMessage e, string cmdName, string[] args)
         {
-            ChannelCollection chans = ((IrcClient)Utilities.Client()).User.Channels;
+            ChannelCollection chans = Utilities.Client().User.Channels;
             List<string> secrets = new List<string>();
             string list = "";
             string user = e.User.Nick;

@@ -44,14 +44,14 @@ namespace lorvevia.Modules
             {
                 // NextDouble yields a value in [0, 1), so the fallback branch below is never
                 // reached and each reply has even odds.
-                double num = new System.Random().NextDouble();
+                double roll = new System.Random().NextDouble();
 
-                if (num < .5)
+                if (roll < .5)
                     Utilities.SendMessage(sender, global::Decide.Resources.replyNo);
-                else if (num <= 1)
+                else if (roll <= 1)
                     Utilities.SendMessage(sender, global::Decide.Resources.replyYes);
                 else
-                    Utilities.SendMessage(sender, "Something went wrong that shouldn't: {0}", num);
+                    Utilities.SendMessage(sender, "Something went wrong that shouldn't: {0}", roll);
 
                 return true;
             }

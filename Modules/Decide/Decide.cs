@@ -36,8 +36,7 @@ namespace lorvevia.Modules
 
         public override bool Exe( PrivateMessage e, string cmdName, string[] args )
         {
-            // Replies go to the message source rather than the channel.
-            string sender = e.Source;
+            string channel = e.Source;
             // Runs only when at least one argument follows the command and the trimmed message
             // ends in "?"; otherwise it returns false, leaving the message unhandled.
             if (args.Length >= 1 && e.Message.Trim().EndsWith("?"))
@@ -47,11 +46,11 @@ namespace lorvevia.Modules
                 double roll = new System.Random().NextDouble();
 
                 if (roll < .5)
-                    Utilities.SendMessage(sender, global::Decide.Resources.replyNo);
+                    Utilities.SendMessage(channel, global::Decide.Resources.replyNo);
                 else if (roll <= 1)
-                    Utilities.SendMessage(sender, global::Decide.Resources.replyYes);
+                    Utilities.SendMessage(channel, global::Decide.Resources.replyYes);
                 else
-                    Utilities.SendMessage(sender, "Something went wrong that shouldn't: {0}", roll);
+                    Utilities.SendMessage(channel, "Something went wrong that shouldn't: {0}", roll);
 
                 return true;
             }
